@@ -1,0 +1,12 @@
+using Welvitor.PdfCommon.Net.Api.Creator;
+
+namespace Welvitor.PdfCommon.Net.Api.Creator
+{
+    /// <summary>
+    /// Sealed tag whose Identification is always "Creator"; every instance carries the same value.
+    /// </summary>
+    public sealed class CreatorIdentification : ModuleIdentification
+    {
+        public CreatorIdentification() : base("Creator") { }
+    }
+}

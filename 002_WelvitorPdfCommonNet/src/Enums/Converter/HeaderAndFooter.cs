@@ -1,0 +1,12 @@
+namespace Welvitor.PdfCommon.Net.Enums.Converter
+{
+    /// <summary>
+    /// The order sets the values, starting at 0.
+    /// </summary>
+    public enum HeaderAndFooter
+    {
+        Detect,
+        DoNotDetect,
+        DetectAndRemove,
+    }
+}
