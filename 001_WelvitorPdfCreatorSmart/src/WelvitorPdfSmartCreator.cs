@@ -6,6 +6,11 @@ namespace Welvitor.PdfCreator.Smart
 {
 	public class WelvitorPdfSmartCreator : OfficeCreatorBase
 	{
+		public WelvitorPdfSmartCreator(string logFilePath)
+			: base(logFilePath)
+		{
+		}
+
 		#region Methods
 
 		protected override EngineState CreateEngine(string fileName, ref CreatorHandle handle)
@@ -17,13 +22,13 @@ namespace Welvitor.PdfCreator.Smart
         {
             // Object-based creation is refused outright; callers must go through the file-name
             // overload.
-            return EngineState.Failure;
+            return EngineState.Fail;
         }
 
 		protected override EngineState RaiseKissEventCreationSuccess()
 		{
-			// Success is reported as OK without raising any further event.
-			return EngineState.OK;
+			// Success is reported without raising any further event.
+			return EngineState.Success;
 		}
 
 		#endregion

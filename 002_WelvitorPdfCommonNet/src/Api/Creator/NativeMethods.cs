@@ -27,7 +27,7 @@ namespace Welvitor.PdfCommon.Net.Api.Creator
         internal static extern EngineState PDFCreatorGetOption(CreatorHandle handle, [MarshalAs(UnmanagedType.LPWStr)] string option, ref object value);
 
         [DllImport("Framework11.dll", CallingConvention = CallingConvention.Cdecl), SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId="PDF", Justification="Native code dependencies")]
-        internal static extern EngineState PDFCreatorSetOption(CreatorHandle handle, [MarshalAs(UnmanagedType.LPWStr)] string option, object value);
+        internal static extern EngineState PDFCreatorSetOption(CreatorHandle handle, [MarshalAs(UnmanagedType.LPWStr)] string option, [MarshalAs(UnmanagedType.Struct)] object value);
 
         [DllImport("Framework11.dll", CallingConvention = CallingConvention.Cdecl)]
         internal static extern EngineState PDFCreatorLoadOptionFile(CreatorHandle handle, [MarshalAs(UnmanagedType.LPWStr)] string fileName);

@@ -1,0 +1,11 @@
+using Welvitor.PdfCommon.Net.Enums;
+
+namespace Welvitor.PdfCommon.Net.Interfaces.Creator
+{
+    public interface IOfficeSettings
+    {
+        NativeVariantBoolean CreateBookmarks { get; set; }
+
+        NativeVariantBoolean DetectLinks { get; set; }
+    }
+}
