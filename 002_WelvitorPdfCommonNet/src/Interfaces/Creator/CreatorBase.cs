@@ -119,11 +119,10 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             // Keeps the previous registry log path so it can be put back after the run.
             var num = EnableNativeLogging(_logFilePath);
             var engineState = CreatorAccessors.SetTargetPrinter(Identification, _printerName);
-            // The early returns below skip putting back the previous log path, so after a failed
-            // step the registry keeps _logFilePath.
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "SetTargetPrinter");
+                RestoreNativeLogging(num);
                 return _result;
             }
 
@@ -134,6 +133,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "CreateEngine");
+                RestoreNativeLogging(num);
                 return _result;
             }
 
@@ -141,6 +141,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "AttachCallback");
+                RestoreNativeLogging(num);
                 return _result;
             }
 
@@ -165,9 +166,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
                 RaiseKissEventCreationSuccess();
             }
 
-            // Puts back the earlier path. If that path is null or empty, nothing is written and
-            // the new path stays.
-            EnableNativeLogging(num);
+            RestoreNativeLogging(num);
             return _result;
         }
 
@@ -182,6 +181,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "SetTargetPrinter");
+                RestoreNativeLogging(str);
                 return _result;
             }
 
@@ -189,6 +189,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "CreateEngine");
+                RestoreNativeLogging(str);
                 return _result;
             }
 
@@ -196,6 +197,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "AttachCallback");
+                RestoreNativeLogging(str);
                 return _result;
             }
 
@@ -214,7 +216,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
                 RaiseKissEventCreationSuccess();
             }
 
-            EnableNativeLogging(str);
+            RestoreNativeLogging(str);
             return _result;
         }
 
@@ -234,16 +236,18 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             var str = string.Empty;
             try
             {
-                var registryKey = Registry.CurrentUser.CreateSubKey("Software\\WELVITOR\\PRO");
-                if (registryKey != null)
+                using (var registryKey = Registry.CurrentUser.CreateSubKey("Software\\WELVITOR\\PRO"))
                 {
-                    if (!string.IsNullOrEmpty(pathToLogFile))
+                    if (registryKey != null)
                     {
-                        // Is null when the value is missing or is not a string.
-                        str = registryKey.GetValue("PluginLog") as string;
-                        registryKey.SetValue("PluginLog", pathToLogFile, RegistryValueKind.String);
+                        if (!string.IsNullOrEmpty(pathToLogFile))
+                        {
+                            // Is null when the value is missing or is not a string.
+                            str = registryKey.GetValue("PluginLog") as string;
+                            registryKey.SetValue("PluginLog", pathToLogFile, RegistryValueKind.String);
+                        }
+                        registryKey.Flush();
                     }
-                    registryKey.Flush();
                 }
             }
             catch (Exception exception)
@@ -301,6 +305,24 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
 
         [SuppressMessage("Microsoft.Design", "CA1045:DoNotPassTypesByReference", MessageId = "1#", Justification = "C++ code dependencies.")]
         public abstract EngineState CreateEngine(object document);
+
+        /// <summary>
+        /// Puts back the PluginLog value that EnableNativeLogging returned. Null means a path was
+        /// written where there was no value, so the value is removed.
+        /// </summary>
+        private void RestoreNativeLogging(string previousPath)
+        {
+            if (previousPath != null)
+            {
+                EnableNativeLogging(previousPath);
+                return;
+            }
+
+            using (var registryKey = Registry.CurrentUser.CreateSubKey("Software\\WELVITOR\\PRO"))
+            {
+                registryKey.DeleteValue("PluginLog", false);
+            }
+        }
 
         /// <summary>
         /// Turns a failed step into a result and a readable message. For example, BadData from
