@@ -93,15 +93,17 @@ namespace Welvitor.PdfCreator.Smart.Tests
         [Fact]
         public void NativeLoggingPathIsSetAndPutBackAfterACreation()
         {
-            var key = Registry.CurrentUser.CreateSubKey("Software\\WELVITOR\\PRO");
-            key.SetValue("PluginLog", "earlier.log");
+            // Each read opens the key anew: under Mono, closing one key object for a path drops
+            // the values that other open key objects for it hold.
+            const string key = "HKEY_CURRENT_USER\\Software\\WELVITOR\\PRO";
+            Registry.SetValue(key, "PluginLog", "earlier.log");
             using (var creator = new WelvitorPdfSmartCreator(Path.Combine(_folder, "creator.log")))
             {
                 Assert.Equal(CreationResult.Success, creator.Create(WriteFile("page.txt", "Page")));
-                Assert.Equal("earlier.log", key.GetValue("PluginLog"));
+                Assert.Equal("earlier.log", Registry.GetValue(key, "PluginLog", null));
 
                 Assert.Equal("earlier.log", creator.EnableNativeLogging("other.log"));
-                Assert.Equal("other.log", key.GetValue("PluginLog"));
+                Assert.Equal("other.log", Registry.GetValue(key, "PluginLog", null));
             }
         }
     }
