@@ -27,7 +27,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
         /// </summary>
         private CreationResult _result = CreationResult.Fail;
         private string _logFilePath = string.Empty;
-        private string _KissmetricParam = string.Empty;
+        private string _kissmetricParam = string.Empty;
         /// <summary>
         /// Backing field for ProgressChanged. It is read by OnProgress, which the engine can call
         /// during Print.
@@ -61,8 +61,8 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
                 while (true)
                 {
                     var comparand = eventHandler;
-                    var value2 = (EventHandler<ProgressEventArgs>)Delegate.Combine(comparand, value);
-                    eventHandler = Interlocked.CompareExchange(ref _progressChanged, value2, comparand);
+                    var combined = (EventHandler<ProgressEventArgs>)Delegate.Combine(comparand, value);
+                    eventHandler = Interlocked.CompareExchange(ref _progressChanged, combined, comparand);
                     if (eventHandler != comparand)
                         continue;
                     break;
@@ -75,8 +75,8 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
                 while (true)
                 {
                     var comparand = eventHandler;
-                    var value2 = (EventHandler<ProgressEventArgs>)Delegate.Remove(comparand, value);
-                    eventHandler = Interlocked.CompareExchange(ref _progressChanged, value2, comparand);
+                    var remaining = (EventHandler<ProgressEventArgs>)Delegate.Remove(comparand, value);
+                    eventHandler = Interlocked.CompareExchange(ref _progressChanged, remaining, comparand);
                     if (eventHandler != comparand)
                         continue;
                     break;
@@ -97,8 +97,8 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
 
         public string KissmetricParam
         {
-            get { return _KissmetricParam; }
-            set { _KissmetricParam = value; }
+            get { return _kissmetricParam; }
+            set { _kissmetricParam = value; }
         }
 
         public string LastErrorDescription
@@ -117,12 +117,12 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
         public CreationResult Create(string fileName)
         {
             // Keeps the previous registry log path so it can be put back after the run.
-            var num = EnableNativeLogging(_logFilePath);
+            var previousLogPath = EnableNativeLogging(_logFilePath);
             var engineState = CreatorAccessors.SetTargetPrinter(Identification, _printerName);
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "SetTargetPrinter");
-                RestoreNativeLogging(num);
+                RestoreNativeLogging(previousLogPath);
                 return _result;
             }
 
@@ -133,7 +133,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "CreateEngine");
-                RestoreNativeLogging(num);
+                RestoreNativeLogging(previousLogPath);
                 return _result;
             }
 
@@ -141,7 +141,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "AttachCallback");
-                RestoreNativeLogging(num);
+                RestoreNativeLogging(previousLogPath);
                 return _result;
             }
 
@@ -151,8 +151,8 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             // The state returned by Print is replaced at once. Only GetCreationResult decides the
             // outcome.
             engineState = CreatorAccessors.Print(Identification, Handle);
-            var num1 = 0;
-            engineState = CreatorAccessors.GetCreationResult(Identification, Handle, ref num1);
+            var resultCode = 0;
+            engineState = CreatorAccessors.GetCreationResult(Identification, Handle, ref resultCode);
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "GetCreationResult");
@@ -161,12 +161,12 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             {
                 // A native code that is not a defined NativeCreationResult value throws
                 // ArgumentOutOfRangeException here.
-                var nativeCreationResult = Validator.CheckEnumValue((NativeCreationResult)num1, Identification);
+                var nativeCreationResult = Validator.CheckEnumValue((NativeCreationResult)resultCode, Identification);
                 _result = NativeEnumExtensions.NativeToManaged(nativeCreationResult);
                 RaiseKissEventCreationSuccess();
             }
 
-            RestoreNativeLogging(num);
+            RestoreNativeLogging(previousLogPath);
             return _result;
         }
 
@@ -176,12 +176,12 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
         /// </summary>
         public CreationResult Create(object document)
         {
-            var str = EnableNativeLogging(_logFilePath);
+            var previousLogPath = EnableNativeLogging(_logFilePath);
             var engineState = CreatorAccessors.SetTargetPrinter(Identification, _printerName);
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "SetTargetPrinter");
-                RestoreNativeLogging(str);
+                RestoreNativeLogging(previousLogPath);
                 return _result;
             }
 
@@ -189,7 +189,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "CreateEngine");
-                RestoreNativeLogging(str);
+                RestoreNativeLogging(previousLogPath);
                 return _result;
             }
 
@@ -197,26 +197,26 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "AttachCallback");
-                RestoreNativeLogging(str);
+                RestoreNativeLogging(previousLogPath);
                 return _result;
             }
 
             ProvideOptionsToEngine();
             engineState = CreatorAccessors.Print(Identification, Handle);
-            var num = 0;
-            engineState = CreatorAccessors.GetCreationResult(Identification, Handle, ref num);
+            var resultCode = 0;
+            engineState = CreatorAccessors.GetCreationResult(Identification, Handle, ref resultCode);
             if (engineState != EngineState.Success)
             {
                 _result = CheckError(engineState, "GetCreationResult");
             }
             else
             {
-                var nativeCreationResult = Validator.CheckEnumValue((NativeCreationResult)num, Identification);
+                var nativeCreationResult = Validator.CheckEnumValue((NativeCreationResult)resultCode, Identification);
                 _result = NativeEnumExtensions.NativeToManaged(nativeCreationResult);
                 RaiseKissEventCreationSuccess();
             }
 
-            RestoreNativeLogging(str);
+            RestoreNativeLogging(previousLogPath);
             return _result;
         }
 
@@ -233,7 +233,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
         /// </summary>
         public string EnableNativeLogging(string pathToLogFile)
         {
-            var str = string.Empty;
+            var previousPath = string.Empty;
             try
             {
                 using (var registryKey = Registry.CurrentUser.CreateSubKey("Software\\WELVITOR\\PRO"))
@@ -243,7 +243,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
                         if (!string.IsNullOrEmpty(pathToLogFile))
                         {
                             // Is null when the value is missing or is not a string.
-                            str = registryKey.GetValue("PluginLog") as string;
+                            previousPath = registryKey.GetValue("PluginLog") as string;
                             registryKey.SetValue("PluginLog", pathToLogFile, RegistryValueKind.String);
                         }
                         registryKey.Flush();
@@ -256,7 +256,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
                 throw;
             }
 
-            return str;
+            return previousPath;
         }
 
         /// <summary>
@@ -266,26 +266,14 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
         public override EngineState SetOption(Constants.NativeConstant<string> name, object value)
         {
             var engineState = CreatorAccessors.SetOption(Identification, Handle, name.Value, value);
-            var identification = Identification;
-            var str = "SetOption( {0}, {1}, {2}) = {3}";
-            var objArray = new object[]
-            {
-                Handle, name.Value, value, engineState
-            };
-            SafeInformer.LogVerboseMessage(identification, str, objArray);
+            SafeInformer.LogVerboseMessage(Identification, "SetOption( {0}, {1}, {2}) = {3}", Handle, name.Value, value, engineState);
             return engineState;
         }
 
         public override EngineState PDFCreatorLoadOptionFile(string fileName)
         {
             var engineState = CreatorAccessors.PDFCreatorLoadOptionFile(Identification, Handle, fileName);
-            var identification = Identification;
-            var str = "PDFCreatorLoadOptionFile( {0}, {1}) = {2}";
-            var objArray = new object[]
-            {
-                Handle, fileName, engineState
-            };
-            SafeInformer.LogVerboseMessage(identification, str, objArray);
+            SafeInformer.LogVerboseMessage(Identification, "PDFCreatorLoadOptionFile( {0}, {1}) = {2}", Handle, fileName, engineState);
             return engineState;
         }
 
@@ -360,11 +348,11 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
             {
                 return 1;
             }
-            var empty = new ProgressEventArgs(progress, progressMax, statusCode, statusText);
-            _progressChanged(this, empty);
+            var eventArgs = new ProgressEventArgs(progress, progressMax, statusCode, statusText);
+            _progressChanged(this, eventArgs);
             // StopProgress can be set by any handler. The last value it holds after all handlers
             // have run decides the answer.
-            return !empty.StopProgress ? 1 : 0;
+            return !eventArgs.StopProgress ? 1 : 0;
         }
 
         protected abstract EngineState RaiseKissEventCreationSuccess();
