@@ -14,11 +14,10 @@ namespace Welvitor.PdfCommon.Net.Interfaces
         {
             if (!Enum.IsDefined(typeof (T), enumValue))
             {
-                var type = typeof (T);
                 var argumentOutOfRangeException =
                     new ArgumentOutOfRangeException(
                         string.Format(CultureInfo.InvariantCulture, "{0} is out of range of the enum {1}", enumValue,
-                            type));
+                            typeof (T)));
                 SafeInformer.LogException(identification, argumentOutOfRangeException);
                 throw argumentOutOfRangeException;
             }

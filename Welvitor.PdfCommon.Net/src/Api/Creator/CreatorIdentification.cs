@@ -1,5 +1,3 @@
-using Welvitor.PdfCommon.Net.Api.Creator;
-
 namespace Welvitor.PdfCommon.Net.Api.Creator
 {
     /// <summary>

@@ -6,6 +6,7 @@ using System.Threading;
 using Microsoft.Win32;
 using Welvitor.PdfCommon.Net.Api;
 using Welvitor.PdfCommon.Net.Api.Creator;
+using Welvitor.PdfCommon.Net.Constants;
 using Welvitor.PdfCommon.Net.Enums;
 using Welvitor.PdfCommon.Net.Enums.Creator;
 
@@ -263,7 +264,7 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
         /// Each option call is logged verbosely with the handle, the name, the value and the engine
         /// state.
         /// </summary>
-        public override EngineState SetOption(Constants.NativeConstant<string> name, object value)
+        public override EngineState SetOption(NativeConstant<string> name, object value)
         {
             var engineState = CreatorAccessors.SetOption(Identification, Handle, name.Value, value);
             SafeInformer.LogVerboseMessage(Identification, "SetOption( {0}, {1}, {2}) = {3}", Handle, name.Value, value, engineState);

@@ -1,6 +1,7 @@
 using Welvitor.PdfCommon.Net.Api;
 using Welvitor.PdfCommon.Net.Api.Creator;
 using Welvitor.PdfCommon.Net.Constants.Creator;
+using Welvitor.PdfCommon.Net.Constants.Creator.Preprocessing;
 using Welvitor.PdfCommon.Net.Enums;
 using Welvitor.PdfCommon.Net.Enums.Creator;
 
@@ -41,8 +42,8 @@ namespace Welvitor.PdfCommon.Net.Interfaces.Creator
 
         public void ProvideCommonOfficeOptions()
         {
-            ProvideOptionToEngine(Net.Constants.Creator.Preprocessing.CommonOptions.CreateBookmarks, _createBookmarks);
-            ProvideOptionToEngine(Net.Constants.Creator.Preprocessing.CommonOptions.DetectLinks, _detectLinks);
+            ProvideOptionToEngine(CommonOptions.CreateBookmarks, _createBookmarks);
+            ProvideOptionToEngine(CommonOptions.DetectLinks, _detectLinks);
         }
 
         /// <summary>
